@@ -839,7 +839,7 @@ namespace GH360
             // compare equal by target and method.
             SystemEvents.UserPreferenceChanged -= new UserPreferenceChangedEventHandler(SystemEvents_UserPreferenceChanged);
             // read: http://msdn2.microsoft.com/en-us/library/microsoft.win32.systemevents.userpreferencechanged.aspx            
-            Form.ActiveForm.Close();
+            Close();
         }
 
         /// <summary>
