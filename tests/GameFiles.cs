@@ -46,7 +46,9 @@ namespace GH360.Tests
         public const int SongsSizeAdress = 278682, LocaleSizeAdress = 322682;
         public static readonly string[] Tiers = Enumerable.Range(1, 8).Select(i => "Tier Name " + i).ToArray();
         public static readonly string[] DifficultyNames = { "Easy", "Medium", "Hard", "Expert" };
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), "gh360-" + Guid.NewGuid().ToString("N"));
+        // One folder for every test, so that the file dialogs, which start in the folder last
+        // used, always find it.
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "gh360-tests");
         public readonly string Ark, Hdr;
         public readonly byte[] Songs, Locale;
 
@@ -54,9 +56,10 @@ namespace GH360.Tests
 
         public static string Artist(int i) { return "Artist " + (i + 1).ToString("00"); }
 
-        /// <param name="songsPadding">Bytes of an extra node after the songs, to bring songs.dtb near its cap.</param>
-        public GameFiles(int songsPadding = 0)
+        /// <param name="songsSize">When set, an extra string node after the songs pads songs.dtb to this size.</param>
+        public GameFiles(int songsSize = 0)
         {
+            if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
             Directory.CreateDirectory(Dir);
             Ark = Path.Combine(Dir, "MAIN_0.ARK");
             Hdr = Path.Combine(Dir, "MAIN.HDR");
@@ -68,7 +71,7 @@ namespace GH360.Tests
                     Dtb.Array(2, Dtb.Symbol("song"), Dtb.Field("name", "songs/" + key + "/" + key), Dtb.Array(3, Dtb.Symbol("tracks"), Dtb.Integer(2))),
                     Dtb.Array(4, Dtb.Symbol("rank"), Dtb.Integer(i))));
             }
-            if (songsPadding > 0) songs.Add(Dtb.String(new string('x', songsPadding)));
+            if (songsSize > 0) songs.Add(Dtb.String(new string('x', songsSize - songs.Sum(s => s.Length) - 8)));
             Songs = Dtb.Join(songs.ToArray());
 
             List<byte[]> locale = new List<byte[]> { Dtb.Array(0x0400, Dtb.Symbol("welcome"), Dtb.String("Welcome")) };

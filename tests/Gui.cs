@@ -6,6 +6,9 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 
+// One collection: the tests share the program's folder and the game folder.
+[assembly: Xunit.CollectionBehavior(Xunit.CollectionBehavior.CollectionPerAssembly)]
+
 namespace GH360.Tests
 {
     /// <summary>
@@ -17,9 +20,17 @@ namespace GH360.Tests
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
+        /// <summary>How many Answering calls are running; only the innermost answers.</summary>
+        static int answering;
+
         static Gui()
         {
-            Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+            Thread thread = new Thread(() =>
+            {
+                // A handler's exception ends the test instead of waiting in an error dialog.
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+                foreach (Action action in work.GetConsumingEnumerable()) action();
+            });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
@@ -32,7 +43,7 @@ namespace GH360.Tests
             work.Add(() =>
             {
                 try { body(); }
-                catch (Exception e) { error = e; }
+                catch (Exception failure) { error = failure; }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) form.Dispose();
                 done.Set();
             });
@@ -62,27 +73,45 @@ namespace GH360.Tests
 
         /// <summary>
         /// Runs act; the first modal window it opens is handed to answer. Returns that window's
-        /// text (a message box's message), or null when none opened.
+        /// text (a message box's message), or null when none opened. Any further window fails
+        /// the test instead of waiting for an answer.
         /// </summary>
         public static string Answering(Action act, Action<Form> answer)
         {
+            int level = ++answering;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            Form first = null;
             string seen = null;
+            Exception error = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += (s, e) =>
             {
-                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Modal && f.Visible);
-                if (modal == null) return;
-                timer.Stop();
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f != first && f.Modal && f.Visible);
+                if (modal == null || level != answering) return;
                 FieldInfo message = modal.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                seen = message != null ? (string)message.GetValue(modal) : modal.Text;
-                try { answer(modal); }
-                finally { if (modal.Visible) modal.Close(); }
+                string text = message != null ? (string)message.GetValue(modal) : modal.Text;
+                if (first == null)
+                {
+                    first = modal;
+                    seen = text;
+                    // The answer runs outside the tick, so that this timer also ticks in a window
+                    // that the answer opens.
+                    modal.BeginInvoke(new Action(() =>
+                    {
+                        try { answer(modal); }
+                        catch (Exception failure) { error = failure; }
+                        if (modal.Visible) modal.Close();
+                    }));
+                    return;
+                }
+                if (error == null) error = new InvalidOperationException("Unexpected window: " + text);
+                modal.Close();
             };
             timer.Start();
             try { act(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            finally { timer.Stop(); timer.Dispose(); answering--; }
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
             return seen;
         }
 

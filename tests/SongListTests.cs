@@ -108,5 +108,131 @@ namespace GH360.Tests
                 });
             }
         }
+
+        [Fact]
+        public void UpdateSonglistWritesTheNewNamesAndTheMeterFollowsTheEdit()
+        {
+            using (GameFiles files = new GameFiles())
+            {
+                Gui.Run(() =>
+                {
+                    Form1 form = Session.Prepared(files);
+                    Session.Select(form, 1);
+                    Session.Type(form, "Artist", "The New Band");
+                    Session.Type(form, "Songname", "Hit");
+                    Assert.Equal((1882 - 74 * 17 + 17 - 15).ToString(), Gui.Get<Label>(form, "CharactersLeft").Text);
+                    Gui.Click(form, "UpdateDTB_Click");
+                    string[] rows = Session.List(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    Assert.Equal("The New Band - Hit", rows[1]);
+                    Assert.Equal(Enumerable.Range(0, 74).Where(i => i != 1).Select(i => GameFiles.Artist(i) + " - " + GameFiles.Title(i)), rows.Where((r, i) => i != 1));
+                });
+            }
+        }
+
+        [Fact]
+        public void InjectSonglistWritesSongsDtbIntoTheArkAndItsSizeIntoTheHeader()
+        {
+            using (GameFiles files = new GameFiles())
+            {
+                Gui.Run(() =>
+                {
+                    Form1 form = Session.Prepared(files);
+                    Session.Select(form, 5);
+                    Session.Type(form, "Songname", "A Much Longer Title");
+                    Gui.Click(form, "UpdateDTB_Click");
+                    Gui.Click(form, "InjectSongsDTB_Click");
+                    byte[] songs = File.ReadAllBytes(Session.Working("songs.dtb"));
+                    Assert.Equal(songs.Length + 4, BitConverter.ToInt32(files.Header(), GameFiles.SongsSizeAdress));
+                    Assert.Equal(songs, files.ArkFile(GameFiles.SongsStart, GameFiles.SongsSizeAdress));
+                    Assert.Equal("A Much Longer Title", new SongName().GetSongName(songs, 5));
+                    Assert.True(Gui.Get<bool>(form, "injectedIntoArk"));
+                });
+            }
+        }
+
+        [Fact]
+        public void InjectSonglistRefusesASongsDtbOverItsCapAndWritesNothing()
+        {
+            using (GameFiles files = new GameFiles(175596))
+            {
+                byte[] ark = files.ReadArk(GameFiles.SongsStart, 175604), hdr = File.ReadAllBytes(files.Hdr);
+                Gui.Run(() =>
+                {
+                    Form1 form = Session.Prepared(files);
+                    Session.Select(form, 0);
+                    Session.Type(form, "Artist", GameFiles.Artist(0) + "12345");
+                    Gui.Click(form, "UpdateDTB_Click");
+                    string message = Gui.Answering(() => Gui.Click(form, "InjectSongsDTB_Click"), Gui.Press("OK"));
+                    Assert.Contains("too big", message);
+                    Assert.False(Gui.Get<bool>(form, "injectedIntoArk"));
+                });
+                Assert.Equal(ark, files.ReadArk(GameFiles.SongsStart, 175604));
+                Assert.Equal(hdr, File.ReadAllBytes(files.Hdr));
+            }
+        }
+
+        [Fact]
+        public void PrintDrawsTheListOnTwoPagesAndStartsOverAfterTheLast()
+        {
+            using (GameFiles files = new GameFiles())
+            {
+                Gui.Run(() =>
+                {
+                    Form1 form = Session.Prepared(files);
+                    int pages = 0;
+                    PrintPageEventArgs page;
+                    do
+                    {
+                        Bitmap paper = new Bitmap(850, 1100);
+                        using (Graphics graphics = Graphics.FromImage(paper))
+                        {
+                            graphics.Clear(Color.White);
+                            page = new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                            Gui.Call(form, "pd_PrintPage", null, page);
+                        }
+                        Assert.Contains(Enumerable.Range(0, 425 * 550), p => paper.GetPixel(p % 425 * 2, p / 425 * 2).ToArgb() != Color.White.ToArgb());
+                        pages++;
+                    } while (page.HasMorePages && pages < 5);
+                    Assert.Equal(2, pages);
+                    Assert.Equal(0, Gui.Get<int>(form, "currentRowToPrint"));
+                });
+            }
+        }
+
+        [Fact]
+        public void ExitWarnsAboutAnUninjectedListAndRemovesTheWorkingFiles()
+        {
+            using (GameFiles files = new GameFiles())
+            {
+                Gui.Run(() =>
+                {
+                    Form1 form = Session.Prepared(files);
+                    Session.Select(form, 0);
+                    Session.Type(form, "Songname", "Changed");
+                    Gui.Click(form, "UpdateDTB_Click");
+                    string warning = Gui.Answering(() => Gui.Click(form, "exitToolStripMenuItem_Click"), Gui.Press("No"));
+                    Assert.Contains("haven't injected", warning);
+                    Assert.False(form.IsDisposed);
+                    Assert.True(File.Exists(Session.Working("songs.dtb")));
+                    Assert.NotNull(Gui.Answering(() => form.Close(), Gui.Press("Yes")));
+                    Assert.True(form.IsDisposed);
+                    Assert.Empty(new[] { "songs.dtb", "locale.dtb", "main_decrypted.hdr" }.Where(f => File.Exists(Session.Working(f))));
+                });
+            }
+        }
+
+        [Fact]
+        public void HelpAndAboutOpen()
+        {
+            Gui.Run(() =>
+            {
+                Form1 form = Session.Start();
+                Gui.Click(form, "instructionsToolStripMenuItem_Click");
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is Help && f.Visible && f.Controls[0].Text.Contains("Prepare files"));
+                string about = null;
+                Gui.Answering(() => Gui.Click(form, "aboutToolStripMenuItem_Click"), f => { about = f.Controls[0].Text; Gui.Press("OK")(f); });
+                Assert.StartsWith("GH360 v2.1", about);
+            });
+        }
     }
 }
