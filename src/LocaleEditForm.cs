@@ -63,7 +63,7 @@ namespace GH360
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(384, 47);
             PlaceButtons();
         }
@@ -81,7 +81,7 @@ namespace GH360
             int top = 12 + 26 * stringBoxes.Count;
             Label nameLabel = new Label();
             nameLabel.Location = new Point(12, top + 3);
-            nameLabel.Size = new Size(120, 13);
+            nameLabel.AutoSize = true;
             nameLabel.Text = label + " :";
 
             TextBox stringBox = new TextBox();
