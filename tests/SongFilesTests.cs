@@ -114,7 +114,7 @@ namespace GH360.Tests
         }
 
         [Fact]
-        public void VerifyTakesMoreChannelsOnlyWithTheSettingAndNeverFewer()
+        public void MoreChannelsAreTakenOnlyWithTheSettingAndNeverFewer()
         {
             using (GameFiles files = new GameFiles())
             {
@@ -128,6 +128,9 @@ namespace GH360.Tests
                     Assert.Equal(new[] { true, true, false, false }, Verify(form));
                     Settings(form, true, false);
                     Assert.Equal(new[] { true, true, true, true }, Verify(form));
+                    Gui.Click(form, "suggestSong_Click");
+                    Assert.Equal(Enumerable.Range(0, 74).Where(r => songInfo.channels[r] <= 4).OrderBy(r => songInfo.moggLength[r]).First(), Session.List(form).SelectedIndices[0]);
+                    Session.Select(form, row);
                     Choose(form, mid, Ogg(files, 2, 1000));
                     Assert.Equal(new[] { true, true, false, false }, Verify(form));
                 });
