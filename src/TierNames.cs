@@ -10,8 +10,6 @@ namespace GH360
     /// </summary>
     public class TierNames
     {
-        public static byte[] dataStringKey = new byte[4] { 0x12, 0x00, 0x00, 0x00 };
-
         /// <summary>
         /// One 10-byte marker per tier, Tier 1 to Tier 8: the array type, 2 children and the line
         /// id. The line ids of the retail locale.dtb are not known here: 0x0480 to 0x0487 are
@@ -91,7 +89,7 @@ namespace GH360
                 // The string key is searched past the marker; the length field follows the key and
                 // the text follows the length field.
                 int nodeStartAdress = byteOperationsObj.IndexOf(searchIn, node);
-                int dataStringLengthStartAdress = byteOperationsObj.IndexOf(searchIn, dataStringKey, nodeStartAdress + 16) + 4;
+                int dataStringLengthStartAdress = byteOperationsObj.IndexOf(searchIn, Miscellaneous.dataStringKey, nodeStartAdress + 16) + 4;
                 dataStringLength[i] = BitConverter.ToInt32(searchIn, dataStringLengthStartAdress);
                 dataStringStartAdress[i] = dataStringLengthStartAdress + sizeof(int);
                 names[i] = Encoding.UTF7.GetString(searchIn, dataStringStartAdress[i], dataStringLength[i]);
