@@ -526,13 +526,14 @@ namespace GH360
             int originalNameLength = songNameObj.GetSongNameLength();
 
             //write new songname length
-            binWriter.Write((byte)Songname.Text.Length);
+            binWriter.Write((byte)Encoding.Default.GetByteCount(Songname.Text));
 
             //write data from adress songArtistByteSequenceAdress + 5 bytes to the adress of the artistname
             // 4 bytes of song data lenght + 1 for length of the name of the song 
             startAdress_W = songNameObj.GetSongNameLengthAdress() + 1;
-            // The length byte written above is a single byte cast from Text.Length; the
-            // 250-character MaxLength on the text box keeps it below 256. The three bytes after
+            // The length byte written above is a single byte cast from the name's byte count,
+            // the count of the bytes written below; the 250-character MaxLength on the text box
+            // keeps it below 256 for one-byte characters. The three bytes after
             // the length byte are copied unchanged, so in the output the new name starts four
             // bytes after its length byte.
             endAdress_W = startAdress_W + 3;
@@ -579,7 +580,7 @@ namespace GH360
             int originalArtistNameLenght = songArtistObj.GetSongArtistNameLength();
 
             //write new artist length
-            binWriter.Write((byte)Artist.Text.Length);
+            binWriter.Write((byte)Encoding.Default.GetByteCount(Artist.Text));
 
             //write data from adress songArtistByteSequenceAdress + 5 bytes to the adress of the artistname
             // 4 bytes of song data lenght + 1 for length of the name of the artist 
@@ -645,9 +646,20 @@ namespace GH360
             if (indexes.Count > 0)
                 selectedIndex = indexes[0];
 
-            InsertDataInDTBFile();
-            this.ShowTextInLoggBox("Properties for '" + Artist.Text + " - " + Songname.Text + "' saved into the DTB file.", true);           
-            RepopulateListView();
+            // With no row selected InsertDataInDTBFile writes nothing, so there is nothing to
+            // save: the list stays as it is and the meter goes back to it.
+            if (indexes.Count > 0)
+            {
+                InsertDataInDTBFile();
+                this.ShowTextInLoggBox("Properties for '" + Artist.Text + " - " + Songname.Text + "' saved into the DTB file.", true);           
+                RepopulateListView();
+            }
+            else
+            {
+                nrOfCharactersLeft = CalculateUsedCharacters();
+                CharactersLeft.Text = nrOfCharactersLeft.ToString();
+                UpdateTextboxColor();
+            }
             UpdateDTB.Enabled = false;
             songListView.Enabled = true;
             groupBox2.Enabled = true;
@@ -902,7 +914,7 @@ namespace GH360
             // Decrypt main.hdr and fetch the file length and adress for songs.dtb.
             ShowTextInLoggBox("Decrypting and reading header file...", false);
             gh2Obj.DecryptMainHDRFile(hdrPath.Text);
-            // Wait until decrypting is finished.
+            // DecryptMainHDRFile has waited for the tool; the pause stays.
             System.Threading.Thread.Sleep(400);
             this.ShowTextInLoggBox(" done", true);
             myProgressbar.SetCurrentValue(2);
@@ -1145,7 +1157,7 @@ namespace GH360
                 // into it. Convert.ToInt32 on the length cannot overflow because the cap above
                 // keeps it at most 175604.
                 gh2Obj.EncryptMainHDRFile();
-                // Wait until crypting is finished.
+                // EncryptMainHDRFile has waited for the tool; the pause stays.
                 System.Threading.Thread.Sleep(1500);
                 myProgressbar.SetCurrentValue(8);
                 // Between this delete and the move below, the only copy of the header is
@@ -1493,6 +1505,8 @@ namespace GH360
         /// <param name="e"></param>
         private void startVerifyButton_Click(object sender, EventArgs e)
         {
+            // Add a progressbar as this is very time consuming
+            Progressbar myProgressbar = new Progressbar();
             try
             {
                 // Get selected songs index in ListView.
@@ -1504,8 +1518,6 @@ namespace GH360
                     return;
                 }
 
-                // Add a progressbar as this is very time consuming
-                Progressbar myProgressbar = new Progressbar();
                 myProgressbar.SetMaxValue(7);
                 myProgressbar.Left = Left + (Width - myProgressbar.Width) / 2;
                 myProgressbar.Top = Top + (Height - myProgressbar.Height) / 2;
@@ -1645,6 +1657,9 @@ namespace GH360
             }
             catch (Exception)
             {
+                myProgressbar.Close();
+                injectFilesIntoSong.Enabled = false;
+                this.ShowTextInLoggBox("Error: the selected .mid or .ogg file could not be read, verification aborted!", true);
             }
         }
 

@@ -40,21 +40,27 @@ namespace GH360
         {
             // Reads the decrypted copy in the startup folder, so DecryptMainHDRFile must have
             // finished writing it before this is called.
-            BinaryReader reader = new BinaryReader(File.Open(Application.StartupPath + "\\" + hdrDecrypted, FileMode.Open, FileAccess.Read));
-            reader.BaseStream.Seek((long)localeDTBSizeAdressInHDR, SeekOrigin.Begin);
-            // ReadInt32 reads four bytes in little-endian order at the fixed header offset.
-            int DTB_SIZE = reader.ReadInt32();
-            reader.Close();
+            int DTB_SIZE;
+            using (BinaryReader reader = new BinaryReader(File.Open(Application.StartupPath + "\\" + hdrDecrypted, FileMode.Open, FileAccess.Read)))
+            {
+                reader.BaseStream.Seek((long)localeDTBSizeAdressInHDR, SeekOrigin.Begin);
+                // ReadInt32 reads four bytes in little-endian order at the fixed header offset.
+                DTB_SIZE = reader.ReadInt32();
+                reader.Close();
+            }
 
             return DTB_SIZE;
         }
 
         public int GetSongsDTBSize()
         {
-            BinaryReader reader = new BinaryReader(File.Open(Application.StartupPath + "\\" + hdrDecrypted, FileMode.Open, FileAccess.Read));
-            reader.BaseStream.Seek((long)songsDTBSizeAdressInHDR, SeekOrigin.Begin);
-            int DTB_SIZE = reader.ReadInt32();
-            reader.Close();
+            int DTB_SIZE;
+            using (BinaryReader reader = new BinaryReader(File.Open(Application.StartupPath + "\\" + hdrDecrypted, FileMode.Open, FileAccess.Read)))
+            {
+                reader.BaseStream.Seek((long)songsDTBSizeAdressInHDR, SeekOrigin.Begin);
+                DTB_SIZE = reader.ReadInt32();
+                reader.Close();
+            }
 
             return DTB_SIZE;
         }
@@ -81,9 +87,8 @@ namespace GH360
             PStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             PStartInfo.FileName = Application.StartupPath + "\\GH2Crypt.exe";
             PStartInfo.Arguments = " -n -d \"" + HDRPath + "\" " + "\"" + Application.StartupPath + "\\" + hdrDecrypted + "\"";
-            // Process.Start returns without waiting for the tool, so the decrypted file may not
-            // exist yet when a read follows.
-            Process.Start(PStartInfo);
+            // Waits for the tool, so the decrypted file is complete when a read follows.
+            Process.Start(PStartInfo).WaitForExit();
         }
         public void EncryptMainHDRFile()
         {
@@ -93,7 +98,7 @@ namespace GH360
             // Encrypts the edited decrypted copy into a separate file beside the program, leaving
             // the input header untouched.
             PStartInfo.Arguments = " -n -e \"" + Application.StartupPath + "\\" + hdrDecrypted + "\" " + "\"" + Application.StartupPath + "\\" + hdrEncrypted + "\"";
-            Process.Start(PStartInfo);
+            Process.Start(PStartInfo).WaitForExit();
         }
 
         public void RemoveTempGH2Files()

@@ -44,6 +44,13 @@ namespace GH360
             // Takes the first match in the whole file, compared byte for byte, so upper case
             // matters.
             indexOfLabel = byteOperationsObj.IndexOf(byteFile, bytePattern);//Search position of tag label
+            // A comment's own label follows the top byte of its length field, a zero. A match
+            // inside a longer label, such as ARTIST= in ALBUMARTIST=, follows a letter and is
+            // skipped.
+            while (indexOfLabel > 0 && byteFile[indexOfLabel - 1] != 0)
+            {
+                indexOfLabel = byteOperationsObj.IndexOf(byteFile, bytePattern, (int)indexOfLabel + 1);
+            }
             // The 4-byte length field sits directly before the label, so a match before offset 4
             // has no room for it.
             if(indexOfLabel == (-1) || indexOfLabel < 4)
@@ -55,9 +62,9 @@ namespace GH360
 
             //Read the length field stored in front of the tag
             s.BaseStream.Seek(indexOfLabel - 4, SeekOrigin.Begin);
-            // Vorbis comment lengths are 32-bit little-endian, so this byte is the lowest one of
-            // the length field; the length counts the label and the value together.
-            lenByte = s.BaseStream.ReadByte();//and get tag length
+            // Vorbis comment lengths are 32-bit little-endian; the length counts the label and the
+            // value together.
+            lenByte = new BinaryReader(s.BaseStream).ReadInt32();//and get tag length
             // A length shorter than the label would make the value size negative.
             if(lenByte < tagName.Length)
             {
@@ -73,7 +80,7 @@ namespace GH360
             s.BaseStream.Read(newByteFile, 0, lenByte - tagName.Length);//Reading tag value
             s.Close();
 
-            return (System.Text.Encoding.Default.GetString(newByteFile));//Return tag value
+            return (System.Text.Encoding.UTF8.GetString(newByteFile));//Return tag value, which Vorbis stores as UTF-8
         }
 
         //     GET

@@ -21,7 +21,7 @@ namespace GH360.Tests
             return path;
         }
 
-        /// <summary>An .ogg of size bytes whose header carries the channels (byte 39) and the TITLE and ARTIST comments.</summary>
+        /// <summary>An .ogg of size bytes whose header carries the channels (byte 39) and, after SUBTITLE and ALBUMARTIST, the TITLE and ARTIST comments.</summary>
         static string Ogg(GameFiles files, int channels, long size)
         {
             List<byte> data = new List<byte>(Encoding.ASCII.GetBytes("OggS"));
@@ -30,7 +30,7 @@ namespace GH360.Tests
             data.AddRange(new byte[4]);
             data.Add((byte)channels);
             data.AddRange(new byte[20]);
-            foreach (string comment in new[] { "TITLE=Ogg Title", "ARTIST=Ogg Band" })
+            foreach (string comment in new[] { "SUBTITLE=Ogg Subtitle", "ALBUMARTIST=Ogg Album Band", "TITLE=Ogg Title", "ARTIST=Ogg Band" })
             {
                 data.AddRange(BitConverter.GetBytes(comment.Length));
                 data.AddRange(Encoding.ASCII.GetBytes(comment));

@@ -94,6 +94,17 @@ namespace GH360.Tests
             {
                 Gui.Run(() =>
                 {
+                    // The header tool has finished when the decrypt and encrypt calls return.
+                    GH2 gh2 = new GH2();
+                    gh2.RemoveTempGH2Files();
+                    gh2.DecryptMainHDRFile(files.Hdr);
+                    int songsSize = gh2.GetSongsDTBSize();
+                    Assert.Equal(BitConverter.ToInt32(files.Header(), GameFiles.SongsSizeAdress), songsSize);
+                    File.Delete(Session.Working("main_encrypted.hdr"));
+                    gh2.EncryptMainHDRFile();
+                    byte[] encrypted = File.ReadAllBytes(Session.Working("main_encrypted.hdr"));
+                    Assert.Equal(files.Header(), GameFiles.Crypt("GH2Crypt.exe", "-n -d", encrypted));
+
                     Form1 form = Session.Prepared(files);
                     ListView list = Session.List(form);
                     Assert.Equal(74, list.Items.Count);
@@ -118,13 +129,23 @@ namespace GH360.Tests
                 {
                     Form1 form = Session.Prepared(files);
                     Session.Select(form, 1);
-                    Session.Type(form, "Artist", "The New Band");
+                    Session.Type(form, "Artist", "The Nèw Band");
                     Session.Type(form, "Songname", "Hit");
                     Assert.Equal((1882 - 74 * 17 + 17 - 15).ToString(), Gui.Get<Label>(form, "CharactersLeft").Text);
                     Gui.Click(form, "UpdateDTB_Click");
                     string[] rows = Session.List(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    Assert.Equal("The New Band - Hit", rows[1]);
+                    Assert.Equal("The Nèw Band - Hit", rows[1]);
                     Assert.Equal(Enumerable.Range(0, 74).Where(i => i != 1).Select(i => GameFiles.Artist(i) + " - " + GameFiles.Title(i)), rows.Where((r, i) => i != 1));
+
+                    // With no row selected there is nothing to save to: the list and songs.dtb stay.
+                    byte[] saved = File.ReadAllBytes(Session.Working("songs.dtb"));
+                    Session.List(form).SelectedItems.Clear();
+                    Session.Type(form, "Artist", "Lost Band");
+                    Gui.Click(form, "UpdateDTB_Click");
+                    Assert.Equal(rows, Session.List(form).Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal(saved, File.ReadAllBytes(Session.Working("songs.dtb")));
+                    Assert.DoesNotContain("Lost Band", Session.Log(form));
+                    Assert.Equal((1882 - 74 * 17 + 17 - 15).ToString(), Gui.Get<Label>(form, "CharactersLeft").Text);
                 });
             }
         }
