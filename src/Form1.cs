@@ -641,15 +641,12 @@ namespace GH360
             // Get indexes of selected items.
             ListView.SelectedIndexCollection indexes = this.songListView.SelectedIndices;
             // The row is captured before RepopulateListView clears the list and its selection. If
-            // nothing is selected, the first row is used.
+            // nothing is selected, the first row is used; there is nothing to save then, so the
+            // list stays as it is and the meter goes back to it.
             int selectedIndex = 0;
             if (indexes.Count > 0)
-                selectedIndex = indexes[0];
-
-            // With no row selected InsertDataInDTBFile writes nothing, so there is nothing to
-            // save: the list stays as it is and the meter goes back to it.
-            if (indexes.Count > 0)
             {
+                selectedIndex = indexes[0];
                 InsertDataInDTBFile();
                 this.ShowTextInLoggBox("Properties for '" + Artist.Text + " - " + Songname.Text + "' saved into the DTB file.", true);           
                 RepopulateListView();
