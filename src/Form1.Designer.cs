@@ -575,7 +575,7 @@ namespace GH360
             this.SelectHDR.TabIndex = 2;
             this.SelectHDR.Text = "   Select .&hdr file";
             this.SelectHDR.UseVisualStyleBackColor = true;
-            this.SelectHDR.Click += new System.EventHandler(this.button1_Click);
+            this.SelectHDR.Click += new System.EventHandler(this.SelectHDR_Click);
             // 
             // SelectArk
             // 

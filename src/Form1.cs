@@ -873,7 +873,7 @@ namespace GH360
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void SelectHDR_Click(object sender, EventArgs e)
         {
             DialogResult result = openHdrFile.ShowDialog();
             if (result == DialogResult.OK)

@@ -80,7 +80,7 @@ namespace GH360.Tests
                     Gui.Answering(() => Gui.Click(form, "SelectArk_Click"), Gui.ChooseFile(files.Ark));
                     Assert.Equal(files.Ark, Gui.Get<TextBox>(form, "arkPath").Text);
                     Assert.False(Gui.Get<Button>(form, "PrepareFiles").Enabled);
-                    Gui.Answering(() => Gui.Click(form, "button1_Click"), Gui.ChooseFile(files.Hdr));
+                    Gui.Answering(() => Gui.Click(form, "SelectHDR_Click"), Gui.ChooseFile(files.Hdr));
                     Assert.Equal(files.Hdr, Gui.Get<TextBox>(form, "hdrPath").Text);
                     Assert.True(Gui.Get<Button>(form, "PrepareFiles").Enabled);
                 });
