@@ -1141,9 +1141,9 @@ namespace GH360
                 }
 
                 // Write the songs.dtb into the ark at its start adress.
-                byteOperationsObj.WriteDataToArk(arkPath.Text, Application.StartupPath + "\\" + songsTmp, 719102);
-                // The list is always written at the fixed ark offset 719102, and only after the
-                // size check has passed.
+                byteOperationsObj.WriteDataToArk(arkPath.Text, Application.StartupPath + "\\" + songsTmp, gh2Obj.GetSongsDTBStartAdressInARK());
+                // The list is always written at its fixed ark offset, and only after the size
+                // check has passed.
                 myProgressbar.SetCurrentValue(6);
 
                 
