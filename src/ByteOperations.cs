@@ -49,7 +49,7 @@ namespace GH360
         {
             byte[] data = new byte[size];
             BinaryReader reader = new BinaryReader(File.Open(arkPath, FileMode.Open, FileAccess.Read));
-            reader.BaseStream.Seek((long)startAdress, SeekOrigin.Begin);
+            reader.BaseStream.Seek(startAdress, SeekOrigin.Begin);
             reader.BaseStream.Read(data, 0, size);
             reader.Close();
 

@@ -1959,8 +1959,7 @@ namespace GH360
         private void songListView_FontChanged(object sender, EventArgs e)
         {
             // The single column is sized to the list width minus 20 pixels.
-            float totalWidth = (float)(this.songListView.Width - 20);
-            this.songListView.Columns[0].Width = (int)((float)(1f * totalWidth));
+            this.songListView.Columns[0].Width = this.songListView.Width - 20;
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace GH360
             int DTB_SIZE;
             using (BinaryReader reader = new BinaryReader(File.Open(Application.StartupPath + "\\" + hdrDecrypted, FileMode.Open, FileAccess.Read)))
             {
-                reader.BaseStream.Seek((long)localeDTBSizeAdressInHDR, SeekOrigin.Begin);
+                reader.BaseStream.Seek(localeDTBSizeAdressInHDR, SeekOrigin.Begin);
                 // ReadInt32 reads four bytes in little-endian order at the fixed header offset.
                 DTB_SIZE = reader.ReadInt32();
                 reader.Close();
@@ -57,7 +57,7 @@ namespace GH360
             int DTB_SIZE;
             using (BinaryReader reader = new BinaryReader(File.Open(Application.StartupPath + "\\" + hdrDecrypted, FileMode.Open, FileAccess.Read)))
             {
-                reader.BaseStream.Seek((long)songsDTBSizeAdressInHDR, SeekOrigin.Begin);
+                reader.BaseStream.Seek(songsDTBSizeAdressInHDR, SeekOrigin.Begin);
                 DTB_SIZE = reader.ReadInt32();
                 reader.Close();
             }

@@ -192,7 +192,6 @@ namespace GH360
         /// </summary>
         private byte[] GetTreeMiscellaneousNodeFromIndex(int index)
         {
-            byte[] miscellaneousOut;
             // Copies one row of the two-dimensional table into a flat array, since the byte search
             // takes a one-dimensional pattern.
             byte[] miscellaneousTemp = new byte[10]{
@@ -208,9 +207,7 @@ namespace GH360
                 miscellaneousTreeNodeID[index, 9]
             };
 
-            miscellaneousOut = miscellaneousTemp;
-
-            return miscellaneousOut;
+            return miscellaneousTemp;
         }
         #endregion
     }

@@ -28,17 +28,14 @@ namespace GH360
             // The trailing "=" stops a match on longer labels that start with the same name.
             tagName = tagName + "=";//Needed for search
 
-            //get file size
-            FileInfo f = new FileInfo(pathAndFilename);
             //Store file in byte array
-            byte[] byteFile = new byte[f.Length];
-            byteFile = File.ReadAllBytes(pathAndFilename);
+            byte[] byteFile = File.ReadAllBytes(pathAndFilename);
             
             //Opening file
             StreamReader s = new StreamReader(pathAndFilename);
             //Variables for metadata block parser
             long indexOfLabel = 0;
-            int lenByte = 0;
+            int tagLength = 0;
             byte[] bytePattern;//byte pattern of the tagname var.
             bytePattern = System.Text.Encoding.Default.GetBytes(tagName);//convert tag label into byte pattern, t/i/t/l/e/=
             // Takes the first match in the whole file, compared byte for byte, so upper case
@@ -64,9 +61,9 @@ namespace GH360
             s.BaseStream.Seek(indexOfLabel - 4, SeekOrigin.Begin);
             // Vorbis comment lengths are 32-bit little-endian; the length counts the label and the
             // value together.
-            lenByte = new BinaryReader(s.BaseStream).ReadInt32();//and get tag length
+            tagLength = new BinaryReader(s.BaseStream).ReadInt32();//and get tag length
             // A length shorter than the label would make the value size negative.
-            if(lenByte < tagName.Length)
+            if(tagLength < tagName.Length)
             {
                 //Length field can't hold the tag label
                 s.Close();
@@ -75,12 +72,12 @@ namespace GH360
 
             // Value size is the length minus the label, e.g. "TITLE=Song" has length 10 and the
             // label "TITLE=" is 6, leaving 4 bytes.
-            byte[] newByteFile = new byte[lenByte - tagName.Length];//copying X bytes from len
+            byte[] tagValueBytes = new byte[tagLength - tagName.Length];//copying X bytes from len
             s.BaseStream.Seek(indexOfLabel + tagName.Length, SeekOrigin.Begin);//Seeking tag value
-            s.BaseStream.Read(newByteFile, 0, lenByte - tagName.Length);//Reading tag value
+            s.BaseStream.Read(tagValueBytes, 0, tagLength - tagName.Length);//Reading tag value
             s.Close();
 
-            return (System.Text.Encoding.UTF8.GetString(newByteFile));//Return tag value, which Vorbis stores as UTF-8
+            return (System.Text.Encoding.UTF8.GetString(tagValueBytes));//Return tag value, which Vorbis stores as UTF-8
         }
 
         //     GET
