@@ -445,9 +445,9 @@ namespace GH360
             // positions still to be visited unchanged. Example: 1234567 gives "1 234 567". For
             // three digits or fewer, i starts at 0 or below and no space is added, so there is
             // never a leading space.
-            for (long i = s.Length - 3; i > 0; i-=3)
+            for (int i = s.Length - 3; i > 0; i-=3)
             {
-                s = s.Insert((int) i, " ");
+                s = s.Insert(i, " ");
             }
                       
             return s;
